@@ -79,7 +79,7 @@ public class BasicMovement : MonoBehaviour
                 // Each hit takes 0.25 off every axis, so starting at scale 1 the fourth hit
                 // reaches zero and further hits go negative.
                 Player.transform.localScale += Shrink;
-                Player.transform.position = Spawn;
+                Hitbox.transform.position = Spawn;
                 NoteBlock.PlayOneShot(TNTBoom, 0.5f);
                 // Dropping the TNT 5 units below stops it matching again next frame.
                 TNTs[i].transform.position = new Vector3(transform.position.x, transform.position.y - 5, transform.position.z);

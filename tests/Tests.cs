@@ -51,6 +51,16 @@ public class Tests
     }
 
     [Fact]
+    public void ATntSendsThePlayerBackToItsSpawn()
+    {
+        var scene = Run("grid", "D", "", "");
+        Assert.Equal(new Vector3(0, 0, 0), At(scene, "Player"));
+        Assert.Equal(new Vector3(0.75f, 0.75f, 0.75f), scene[0].transform.localScale);
+        Assert.Equal(new Vector3(0, 15, -10), At(scene, "Camera"));
+        Assert.Equal(new Vector3(1, -5, 0), At(scene, "TNT"));
+    }
+
+    [Fact]
     public void TheSaucerPlaysItsSoundOnceAtStart()
     {
         var output = new StringWriter();
