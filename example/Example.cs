@@ -68,6 +68,7 @@ public static class Example
         foreach (var gameObject in scene)
         {
             var body = gameObject.GetComponent<Rigidbody>();
+            gameObject.SendMessage("FixedUpdate");
             body?.Step();
             Console.WriteLine($"{gameObject.name} {gameObject.transform.position} scale {gameObject.transform.localScale}"
                 + (body == null ? "" : $" velocity {body.velocity}"));

@@ -27,8 +27,8 @@ public class UFOFall : MonoBehaviour
         StartPos = transform.position;
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step
+    void FixedUpdate()
     {
         if (Input.GetKey(KeyCode.R))
         {
@@ -37,7 +37,6 @@ public class UFOFall : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.W))
         {
-            // GetKey forces apply every frame held, so thrust scales with frame rate.
             rb.AddForce(transform.forward * Energy);
         }
         
@@ -71,7 +70,7 @@ public class UFOFall : MonoBehaviour
         // Add drag if the shift key is pressed
         if (Input.GetKey(KeyCode.LeftShift))
         {
-            // Brake is per frame too: at 60 fps velocity falls to about 5% after one second held.
+            // At 50 steps a second, velocity falls to about 8% after one second held.
             rb.velocity *= 0.95f;
         }
     }
