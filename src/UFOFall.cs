@@ -32,8 +32,8 @@ public class UFOFall : MonoBehaviour
     {
         if (Input.GetKey(KeyCode.R))
         {
-            // Only position resets; velocity is kept, so the saucer keeps drifting after a reset.
             transform.position = StartPos;
+            rb.velocity = new Vector3(0, 0, 0);
         }
         if (Input.GetKey(KeyCode.W))
         {
